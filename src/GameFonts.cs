@@ -1,0 +1,8 @@
+using TMPro;
+using UnityEngine;
+
+public class GameFonts : MonoBehaviour
+{
+    public TMP_FontAsset[] gameFontsTMP;
+   
+}

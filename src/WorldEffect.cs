@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WorldEffect : MonoBehaviour
+{
+
+    public bool isActive;
+
+    
+}
