@@ -12,7 +12,7 @@ public class GameEvents : MonoBehaviour
 	public GameObject[] interactableObjects;
 	public AudioClip[] gameSFX;
     AudioSource sfxSource;
-    public BGMPlayer BGMPlayerScript;
+    public MusicPlayer BGMPlayerScript;
     string sceneName;
     public float playedTime;
     public float localWrongClick;
