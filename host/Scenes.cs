@@ -88,9 +88,13 @@ public static class Scenes
 
     static void LevelSelect()
     {
+        // The transition and the music awake before LevelSelectEvents, which may use them from its Awake
+        GoToScene goTo = Transition();
+        MusicPlayer music = Music("LevelSelectTheme", "LevelSelect", null);
         LevelSelectEvents events = Make("LevelSelectEvents").AddComponent<LevelSelectEvents>();
         events.designerMode = DesignerMode;
-        events.goToScript = Transition();
+        events.goToScript = goTo;
+        events.BGMPlayerScript = music;
 
         events.levelSelectUI = Make("LevelSelectUI");
         events.levelSelectUI.AddComponent<Animator>();
@@ -170,7 +174,6 @@ public static class Scenes
             events.lock_BlockedFrameAnim[w] = unlock.lockObjectBG.AddComponent<Animator>();
         }
 
-        events.BGMPlayerScript = Music("LevelSelectTheme", "LevelSelect", null);
         events.sfxSource = Make("SFX").AddComponent<AudioSource>();
         events.sfxSource2 = Make("SFX2").AddComponent<AudioSource>();
         events.gameSFX = Clips("Submit", "Tap", "Incorrect", "Locked", "Unlocked", "Particles", "Notification");
@@ -275,9 +278,10 @@ public static class Scenes
 
     static void Credits()
     {
+        GoToScene goTo = Transition();
         CreditsEvents credits = Make("CreditsEvents").AddComponent<CreditsEvents>();
         credits.designerMode = DesignerMode;
-        credits.goToScript = Transition();
+        credits.goToScript = goTo;
         credits.titleTMP = Tmp("CreditTitle");
         credits.descriptionTMP = Tmp("CreditDescription");
         credits.exitCanvas = Make("ExitCanvas", null, false);
