@@ -61,7 +61,8 @@ public static class Scenes
         Button(menu.menuOptions[0].gameObject, menu.StartOption);
         Button(menu.menuOptions[1].gameObject, () => { menu.LanguageOption(); menu.transitionateToScene("LANGUAGE"); });
         Button(menu.menuOptions[2].gameObject, menu.ExitOption);
-        Button(Make("Credits"), menu.ShowCredits);
+        menu.creditsBtnGO = Make("Credits");
+        Button(menu.creditsBtnGO, menu.ShowCredits);
 
         menu.soundBtnGO = SoundButton("Sound", false, menu.toggleSFXSound);
         menu.musicBtnGO = SoundButton("Music", true, menu.toggleMusicSound);

@@ -20,6 +20,9 @@ public class MenuEvents : MonoBehaviour
     [Tooltip("ES, EN, CHS, CHT, JP, KR, RU, PT, DE, FR, IT")]
     public GameObject[] langOptionGOs;
 
+    [Tooltip("Shown once the base game is complete")]
+    public GameObject creditsBtnGO;
+
     [Header("Sound Buttons")]
     public GameObject soundBtnGO;
     public GameObject musicBtnGO;
@@ -48,6 +51,7 @@ public class MenuEvents : MonoBehaviour
             storageScript = storageGO.GetComponent<GlobalVars>();
         }
 
+        creditsBtnGO.SetActive(GlobalVars.hasCompletedBaseGame);
         UpdateLanguage();
     }
 

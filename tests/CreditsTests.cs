@@ -25,6 +25,7 @@ public class CreditsTests : GameTest
         Assert.True(Saved().localHasCompletedBaseGame);
         Do("wait 2.1");
         Assert.Equal("Menu", Scene);
+        Assert.True(IsActive("Credits"));
 
         Do("key Joystick1Button6\nwait 2.1");
         Assert.Equal("Credits", Scene);
@@ -39,6 +40,7 @@ public class CreditsTests : GameTest
         Start();
         Do(ToMenu + "\nkey Joystick1Button6\nwait 2.1");
         Assert.Equal("Menu", Scene);
+        Assert.False(IsActive("Credits"));
     }
 
     [Fact]
