@@ -67,7 +67,7 @@ public static class HostRunner
 
     static KeyCode Key(string word)
     {
-        if (Enum.TryParse(word, true, out KeyCode key) && Enum.IsDefined(typeof(KeyCode), key)) return key;
+        if (Engine.TryKey(word, out KeyCode key)) return key;
         throw new ArgumentException("no such key: " + word);
     }
 

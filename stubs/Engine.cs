@@ -36,7 +36,6 @@ namespace UnityStandIn
         public static string SceneName { get; private set; }
         public static GameObject Pointer { get; private set; }
         public static bool HasQuit { get; internal set; }
-        internal static float FrameStep => Step;
 
         public static IEnumerable<GameObject> ActiveObjects => objects.Where(go => go.activeInHierarchy).ToList();
 
@@ -100,7 +99,7 @@ namespace UnityStandIn
             if (pendingScene != null) LoadPending();
         }
 
-        internal static bool TryKey(string name, out KeyCode key) => Enum.TryParse(name, true, out key) && Enum.IsDefined(typeof(KeyCode), key);
+        public static bool TryKey(string name, out KeyCode key) => Enum.TryParse(name, true, out key) && Enum.IsDefined(typeof(KeyCode), key);
 
         internal static void RequestScene(string scene) => pendingScene = scene;
 
@@ -146,14 +145,11 @@ namespace UnityStandIn
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-            bool wasBuilding = building;
-            building = true;
             GameObject copy = CloneTree(source, map);
             copy.name = source.name + "(Clone)";
             foreach (Component c in map.Values.OfType<Component>())
                 foreach (FieldInfo f in Fields(c.GetType()))
                     f.SetValue(c, Remap(f.GetValue(c), map));
-            building = wasBuilding;
 
             if (parent)
             {

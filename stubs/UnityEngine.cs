@@ -53,7 +53,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
@@ -232,9 +231,7 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) => this.seconds = seconds;
@@ -260,7 +257,6 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     // Rotation kept as Euler angles: enough for the scripts' turns about one axis.
@@ -325,7 +321,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => Engine.FrameStep;
+        public static float deltaTime => Engine.Step;
     }
 
     public enum KeyCode
