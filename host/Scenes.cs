@@ -10,7 +10,7 @@ using UnityStandIn;
 
 public static class Scenes
 {
-    public static readonly string[] Worlds = { "Forest", "Beach", "Spooky", "Japan", "Snow" };
+    static readonly string[] Worlds = { "Forest", "Beach", "Spooky", "Japan", "Snow" };
     static readonly string[] Languages = { "ES", "EN", "CHS", "CHT", "JP", "KR", "RU", "PT", "DE", "FR", "IT" };
 
     public static bool DesignerMode;
