@@ -83,7 +83,7 @@ public static class HostRunner
         GameObject button = Engine.ActiveObjects.FirstOrDefault(go => go.name == name && Scenes.Buttons.ContainsKey(go));
         if (button == null) throw new ArgumentException("no active button " + name);
         try { Scenes.Buttons[button](); }
-        catch (Exception e) when (!(e is ArgumentException)) { Console.WriteLine($"{e.GetType().Name}: {e.Message}"); }
+        catch (Exception e) { Engine.Report(e); }
     }
 
     static void Look()

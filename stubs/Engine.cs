@@ -309,8 +309,8 @@ namespace UnityStandIn
             catch (TargetInvocationException e) { Report(e.InnerException); }
         }
 
-        // As Unity's console shows a script's exception; the frame goes on.
-        static void Report(Exception e)
+        /// <summary>Prints a script's exception as Unity's console shows it; the frame goes on.</summary>
+        public static void Report(Exception e)
         {
             MethodBase where = new StackTrace(e).GetFrames().FirstOrDefault()?.GetMethod();
             Console.WriteLine($"{e.GetType().Name}: {e.Message}" + (where == null ? "" : $"\n  at {where.DeclaringType?.Name}.{where.Name}"));
