@@ -218,6 +218,8 @@ public static class Scenes
         controls.CameraGO = Make("Main Camera").AddComponent<Camera>();
         controls.SecondCameraGO = Make("SecondCamera").AddComponent<Camera>();
         controls.CameraGO.orthographicSize = controls.SecondCameraGO.orthographicSize = 20f;
+        controls.CameraGO.rect = new Rect(0, 0, 0.5f, 1);
+        controls.SecondCameraGO.rect = new Rect(0.5f, 0, 0.5f, 1);
         controls.BaseGO = Make("BaseGO");
         controls.SecondBaseGO = Make("SecondBaseGO");
         Material gold = new Material { name = "Gold" };

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): only the members that the game's scripts call,
-// behaving by the rules in DESIGN.md. Objects, components and messages; the frame loop is in Engine.cs.
+// behaving by the rules listed in README.md. Objects, components and messages; the frame loop is in Engine.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;

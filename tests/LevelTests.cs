@@ -98,6 +98,8 @@ public class LevelTests : GameTest
         Do("key T\nkey T");
         Assert.Equal(new[] { "ON", "OFF" }, Get<Animator>("Panel").Triggers);
 
+        Assert.Equal(0.5f, main.rect.width);
+        Assert.Equal(0.5f, second.rect.width);
         Do("press FullScreen");
         Assert.False(IsActive("GameUI"));
         Assert.Equal(1f, main.rect.width);
