@@ -32,19 +32,15 @@ public static class HostRunner
             switch (words[0])
             {
                 case "wait": Frames(Seconds(words[1]), noKeys, noAxes); break;
-                case "key": Frames(1, new[] { Key(words[1]) }, noAxes); Frames(1, noKeys, noAxes); break;
-                case "hold": Frames(Seconds(words[2]), new[] { Key(words[1]) }, noAxes); Frames(1, noKeys, noAxes); break;
+                case "key": Hold(Key(words[1]), 1); break;
+                case "hold": Hold(Key(words[1]), Seconds(words[2])); break;
                 case "axis":
                     var axis = new Dictionary<string, float> { [words[1]] = Number(words[2]) };
                     Frames(words.Length > 3 ? Seconds(words[3]) : 1, noKeys, axis);
                     Frames(1, noKeys, noAxes);
                     break;
                 case "point": Engine.PointAt(Named(words)); break;
-                case "click":
-                    Engine.PointAt(Named(words));
-                    Frames(1, new[] { KeyCode.Mouse0 }, noAxes);
-                    Frames(1, noKeys, noAxes);
-                    break;
+                case "click": Engine.PointAt(Named(words)); Hold(KeyCode.Mouse0, 1); break;
                 case "press": Press(words[1]); break;
                 case "look": Look(); break;
                 default: Console.WriteLine("unknown command: " + words[0]); break;
@@ -59,6 +55,13 @@ public static class HostRunner
     static void Frames(int count, KeyCode[] keys, Dictionary<string, float> axes)
     {
         for (int i = 0; i < count && !Engine.HasQuit; i++) Engine.Frame(keys, axes);
+    }
+
+    // The key is down for the given frames, then up for one
+    static void Hold(KeyCode key, int frames)
+    {
+        Frames(frames, new[] { key }, noAxes);
+        Frames(1, noKeys, noAxes);
     }
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);

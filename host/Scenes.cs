@@ -359,9 +359,8 @@ public static class Scenes
     static GameObject SoundButton(string name, bool music, Action toggle)
     {
         GameObject go = Make(name);
-        SoundOptions options = null;
+        SoundOptions options = go.AddComponent<SoundOptions>();
         Button(go, () => { toggle(); options.updateSprite(); });
-        options = go.AddComponent<SoundOptions>();
         options.isMusicOption = music;
         options.onSprite = new Sprite { name = name + "On" };
         options.offSprite = new Sprite { name = name + "Off" };

@@ -9,8 +9,7 @@ public class CreditsTests : GameTest
         SavedProgress(() =>
         {
             GlobalVars.hasCompletedWorldTutorial = true;
-            foreach (string world in new[] { "forest", "beach", "spooky", "japan", "snow" })
-                for (int level = 1; level <= 10; level++) SetProgress(world, level, 5);
+            EveryLevelComplete();
         });
         Start();
         string printed = Do(ToLevelSelect + "\nwait 2.1");

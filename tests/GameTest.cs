@@ -85,6 +85,13 @@ public abstract class GameTest : IDisposable
         typeof(GlobalVars).GetField($"{world}_Level_{level}_Progress").SetValue(null, stars);
     }
 
+    /// <summary>Every level of every world at five stars.</summary>
+    protected static void EveryLevelComplete()
+    {
+        foreach (string world in new[] { "forest", "beach", "spooky", "japan", "snow" })
+            for (int level = 1; level <= 10; level++) SetProgress(world, level, 5);
+    }
+
     protected static GameData Saved() => LocalStorage.LoadData();
 
     protected static T Get<T>(string name, int n = 1) =>

@@ -4,8 +4,6 @@ using Xunit;
 
 public class LevelSelectTests : GameTest
 {
-    static readonly string[] WorldPrefixes = { "forest", "beach", "spooky", "japan", "snow" };
-
     static Vector3 Guider => Get<Transform>("Guider").position;
     static Vector3 At(string name) => Get<Transform>(name).position;
 
@@ -170,8 +168,7 @@ public class LevelSelectTests : GameTest
     {
         SavedProgress(() =>
         {
-            foreach (string world in WorldPrefixes)
-                for (int level = 1; level <= 10; level++) SetProgress(world, level, 5);
+            EveryLevelComplete();
             SetProgress("snow", 10, 4);
         });
         Start();
