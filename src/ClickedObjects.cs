@@ -104,7 +104,7 @@ public class ClickedObjects : MonoBehaviour
                 objectStatus = 2;
 
             }
-            if (objectStatus == 2)
+            else if (objectStatus == 2)
             {
                 Debug.Log("Object already found, clic another object");
             }

@@ -345,7 +345,7 @@ public class GameControls : MonoBehaviour
             //then get the input that corresponds to the mouse position under the screen
 
             //check if the clic button was pressed--------
-            if (Input.GetKeyDown(KeyCode.Joystick1Button1) || (Input.GetKeyDown(KeyCode.Joystick2Button1)))
+            if (GlobalVars.isPlatform == "Switch" && (Input.GetKeyDown(KeyCode.Joystick1Button1) || (Input.GetKeyDown(KeyCode.Joystick2Button1))))
             {
                 //Change current camera based on current screen quadran of virtual mouse
                 if (trans_virtualMouse.position.x > (Screen.width / 2))

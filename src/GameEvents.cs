@@ -168,7 +168,7 @@ public class GameEvents : MonoBehaviour
             
         }
 
-		if ((playedTime >= 900f) && (!hasReachedTimeThreshold)) {
+		if ((playedTime >= 900f) && (!hasReachedTimeThreshold) && (GlobalVars.isPlatform == "PC")) {
 			steamAchievements.CompleteSteamAchievement("ACH_PLAY_15_MIN_LEVEL");
 			hasReachedTimeThreshold = true;
 		}

@@ -7,7 +7,7 @@ public class HowToPlayEvents : MonoBehaviour
     //Detects android's back button and escape key, Only works on build
     public void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(goToScript.transitionate("SCENE", "Menu", 1.0f));
         }

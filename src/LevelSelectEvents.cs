@@ -176,6 +176,7 @@ public class LevelSelectEvents : MonoBehaviour
             worldProperties[worldIndex].worldContainerGO.SetActive(true);
   
             levelGO = GameObject.FindGameObjectsWithTag("LevelsButtons");
+            System.Array.Sort(levelGO, (a, b) => a.GetComponent<LevelProperties>().levelID.CompareTo(b.GetComponent<LevelProperties>().levelID));
 
             //Set changed values to the max values
             guiderTransform.position = levelGO[levelIndex].GetComponent<Transform>().position;
@@ -206,7 +207,7 @@ public class LevelSelectEvents : MonoBehaviour
     void Update()
     {
 
-        if(Input.GetKey(KeyCode.Escape) && GlobalVars.isInputEnabled && !GlobalVars.allInputDisabled)
+        if(Input.GetKeyDown(KeyCode.Escape) && GlobalVars.isInputEnabled && !GlobalVars.allInputDisabled)
         {
             BackToMenu();
         }

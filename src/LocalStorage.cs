@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
@@ -32,10 +33,24 @@ public static class LocalStorage
         }
 
         BinaryFormatter formatter = new BinaryFormatter();
+        formatter.Binder = new GameDataOnly();
 
         using (FileStream stream = new FileStream(path, FileMode.Open))
         {
             return formatter.Deserialize(stream) as GameData;
+        }
+    }
+
+    // The save file may hold a GameData and nothing else
+    class GameDataOnly : SerializationBinder
+    {
+        public override System.Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName != typeof(GameData).FullName)
+            {
+                throw new SerializationException("Not a save file type: " + typeName);
+            }
+            return typeof(GameData);
         }
     }
 }

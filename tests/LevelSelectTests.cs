@@ -47,6 +47,8 @@ public class LevelSelectTests : GameTest
 
         Do("key d");
         Assert.Equal(At("Beach").x, Guider.x);
+        Do("wait 1");
+        Assert.InRange(At("LevelCamera").x, At("Beach").x - 0.1f, At("Beach").x + 0.1f);
         Do("key a\nclick Forest");
         Assert.Equal(3, Get<LevelIndicator>("Level_1").Stars.Count(s => s.activeSelf));
         Assert.Equal(5, Get<LevelIndicator>("Level_2").Stars.Count(s => s.activeSelf));

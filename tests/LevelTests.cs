@@ -124,6 +124,7 @@ public class LevelTests : GameTest
         Do("point Hidden 2\nkey Joystick1Button1");
         Assert.Equal("1/5", Look()["FoundCount"]);
         Assert.Equal("(B)", Look()["EscTxT"]);
+        Assert.DoesNotContain("Exception", Do("wait 900"));
 
         Do("key Joystick1Button0\nwait 2.1");
         Assert.Equal("LevelSelect", Scene);

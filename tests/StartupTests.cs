@@ -1,4 +1,6 @@
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -97,5 +99,11 @@ public class StartupTests : GameTest
         Assert.Equal(4, GlobalVars.snow_Level_10_Progress);
         Assert.Equal(2, GlobalVars.beach_Level_3_Progress);
         Assert.Equal("최상의 경험을 위해 헤드폰을 사용하세요.", Look()["IndicationTxt"]);
+
+        using (FileStream stream = File.Create(SavePath))
+        {
+            new BinaryFormatter().Serialize(stream, new System.Collections.Generic.List<int> { 1 });
+        }
+        Assert.Throws<SerializationException>(() => LocalStorage.LoadData());
     }
 }
