@@ -97,7 +97,7 @@ public class ClickedObjects : MonoBehaviour
                 result.x = 270F;
 
                 //Instantiate particles on clickable object in the scene
-                GameObject SparkeObject = Instantiate(gameEventsScript.oneShotParticles, thisTransform.position, Quaternion.Euler(result));
+                Instantiate(gameEventsScript.oneShotParticles, thisTransform.position, Quaternion.Euler(result));
 
                 //----------------------------Now get a refence to the hidden object and make it clickable (change status)
                 this.GetComponent<Hidden_Ref>().hidden_object.GetComponent<ClickedObjects>().objectStatus = 2;

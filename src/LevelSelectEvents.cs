@@ -631,29 +631,28 @@ public class LevelSelectEvents : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
 
 
-        ParticleSystem myParticles =   Instantiate(unlockParticles, guiderTransform, false) ;
+        Instantiate(unlockParticles, guiderTransform, false);
 
-        int tempWorldCount = 0;
             switch (worldIndex)
             {
                 case 0:
-                    GlobalVars.forest_World_Status = tempWorldCount +1;
+                    GlobalVars.forest_World_Status = 1;
                     break;
 
                 case 1:
-                    GlobalVars.beach_World_Status = tempWorldCount +1;
+                    GlobalVars.beach_World_Status = 1;
                     break;
 
                 case 2:
-                    GlobalVars.spooky_World_Status = tempWorldCount+1;
+                    GlobalVars.spooky_World_Status = 1;
                     break;
 
                 case 3:
-                    GlobalVars.japanese_World_Status = tempWorldCount+1;
+                    GlobalVars.japanese_World_Status = 1;
                     break;
 
                 case 4:
-                    GlobalVars.snow_World_Status = tempWorldCount+1;
+                    GlobalVars.snow_World_Status = 1;
                     break;
 
                 default:
