@@ -115,7 +115,7 @@ public class CreditsEvents : MonoBehaviour
             storageScript.SaveData();
         }  
 
-        if (titleIndex == 11 & GlobalVars.hasCompletedBaseGame) {
+        if (titleIndex == 11 && GlobalVars.hasCompletedBaseGame) {
             BackToMenu();
         }
         

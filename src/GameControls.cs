@@ -81,7 +81,7 @@ public class GameControls : MonoBehaviour
             virtualMouse.SetActive(false); //firs desactivate the clic sprite
             //Set virtual mouse in the center of screen
             trans_virtualMouse = virtualMouse.GetComponent<Transform>();
-            trans_virtualMouse.transform.position = new Vector2(Screen.width / 2 - 1, Screen.height / 2);
+            trans_virtualMouse.position = new Vector2(Screen.width / 2 - 1, Screen.height / 2);
             currentCam = GameObject.Find("Main Camera").GetComponent<Camera>();
 
         }
@@ -312,19 +312,19 @@ public class GameControls : MonoBehaviour
 
                 if (trans_virtualMouse.position.x <= 0)
                 {
-                    trans_virtualMouse.transform.position = new Vector2(1, trans_virtualMouse.transform.position.y);
+                    trans_virtualMouse.position = new Vector2(1, trans_virtualMouse.position.y);
                 }
                 if(trans_virtualMouse.position.x >= Screen.width)
                 {
-                    trans_virtualMouse.transform.position = new Vector2(Screen.width - 1, trans_virtualMouse.transform.position.y);
+                    trans_virtualMouse.position = new Vector2(Screen.width - 1, trans_virtualMouse.position.y);
                 }
                 if (trans_virtualMouse.position.y <= 0)
                 {
-                    trans_virtualMouse.transform.position = new Vector2(trans_virtualMouse.position.x, 1);
+                    trans_virtualMouse.position = new Vector2(trans_virtualMouse.position.x, 1);
                 }
                 if (trans_virtualMouse.position.y >= Screen.height)
                 {
-                    trans_virtualMouse.transform.position = new Vector2(trans_virtualMouse.position.x, Screen.height - 1);
+                    trans_virtualMouse.position = new Vector2(trans_virtualMouse.position.x, Screen.height - 1);
                 }
 
                 //Mouse speed change to match animation (for portable mode)

@@ -24,7 +24,7 @@ public class SFXPlayer : MonoBehaviour
 	{	
         gameEventsScript = GameObject.Find("GameEvents").GetComponent<GameEvents>();
         audioSource = GetComponent<AudioSource>();
-        InvokeRepeating("PlayRandomSFX", UnityEngine.Random.Range(minRange,maxRange), UnityEngine.Random.Range(minRange,maxRange));; 
+        InvokeRepeating("PlayRandomSFX", UnityEngine.Random.Range(minRange,maxRange), UnityEngine.Random.Range(minRange,maxRange)); 
 	}
     
     void Update()
@@ -38,7 +38,7 @@ public class SFXPlayer : MonoBehaviour
     }
     
     public void PlayRandomSFX() {
-        random_value = Mathf.RoundToInt(UnityEngine.Random.Range(0,SFX_Sounds.Length));
+        random_value = UnityEngine.Random.Range(0,SFX_Sounds.Length);
         if (gameEventsScript.gameStatus == 1 && GlobalVars.isSFXEnabled) {
          audioSource.clip = SFX_Sounds[random_value];
          audioSource.volume = targetVolumes[random_value];
