@@ -175,8 +175,7 @@ public class LevelSelectEvents : MonoBehaviour
         {
             worldProperties[worldIndex].worldContainerGO.SetActive(true);
   
-            levelGO = GameObject.FindGameObjectsWithTag("LevelsButtons");
-            System.Array.Sort(levelGO, (a, b) => a.GetComponent<LevelProperties>().levelID.CompareTo(b.GetComponent<LevelProperties>().levelID));
+            FindLevelButtons();
 
             //Set changed values to the max values
             guiderTransform.position = levelGO[levelIndex].GetComponent<Transform>().position;
@@ -299,6 +298,13 @@ public class LevelSelectEvents : MonoBehaviour
        
     }
 
+
+    // The shown world's level buttons, in level order
+    public void FindLevelButtons()
+    {
+        levelGO = GameObject.FindGameObjectsWithTag("LevelsButtons");
+        System.Array.Sort(levelGO, (a, b) => a.GetComponent<LevelProperties>().levelID.CompareTo(b.GetComponent<LevelProperties>().levelID));
+    }
 
     public void PickLevel(int levelID)
     {

@@ -193,8 +193,7 @@ public class WorldInteraction : MonoBehaviour
         levelSelectScript.worldProperties[levelSelectScript.worldIndex].worldContainerGO.SetActive(true);
 
         //Gets the new levels of this world to play on them
-        levelSelectScript.levelGO = GameObject.FindGameObjectsWithTag("LevelsButtons");
-        System.Array.Sort(levelSelectScript.levelGO, (a, b) => a.GetComponent<LevelProperties>().levelID.CompareTo(b.GetComponent<LevelProperties>().levelID));
+        levelSelectScript.FindLevelButtons();
         //Reset levels selector
         levelSelectScript.levelIndex = 0;
         levelSelectScript.guiderTransform.position = levelSelectScript.levelGO[levelSelectScript.levelIndex].GetComponent<Transform>().position;
